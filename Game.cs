@@ -1,0 +1,111 @@
+// The start: the host's part. It registers the build list, builds each scene's objects in code as
+// the Unity scenes would hold them, runs frames, and takes the player's clicks as typed lines:
+// `wait S`, `look`, or `NAME [ARG]` for a button or handler (see README.md).
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+public static class Game {
+
+	static void Main () {
+		Boot ();
+		string line;
+		while ((line = Console.ReadLine ()) != null)
+			Line (line);
+	}
+
+	// Starts a new run on the splash, leaving nothing of an earlier one but PlayerPrefs.
+	public static void Boot () {
+		Engine.Reset (("Splash_Screen", Splash), ("Main_Scene", Menu), ("Army_Selection", Army), ("Level_Selection", Levels), ("GamePlay", Battle));
+		Engine.pending = 0;
+		Engine.Frame ();
+	}
+
+	public static void Line (string line) {
+		string[] word = line.Trim ().Split (' ');
+		if (word [0] == "wait") {
+			for (int f = (int)Math.Round (double.Parse (word [1], CultureInfo.InvariantCulture) * 60); f > 0; f--)
+				Engine.Frame ();
+			return;
+		}
+		if (word [0] == "look") {
+			Engine.Look ();
+			return;
+		}
+		try {
+			Click (line.Trim (), word);
+		} catch (Exception e) {
+			Console.WriteLine (e.Message);
+		}
+		EventSystem.current.currentSelectedGameObject = null;
+		Engine.Frame ();
+	}
+
+	static void Click (string name, string[] word) {
+		Button button = Engine.Active ().Where (o => o.name == name).Select (o => o.GetComponent<Button> ()).FirstOrDefault (b => b != null);
+		if (button != null && !(button.interactable && button.enabled)) {
+			Console.WriteLine (name + " is not interactable");
+			return;
+		}
+		EventSystem.current.currentSelectedGameObject = button?.gameObject;
+		MonoBehaviour target = Engine.Behaviours ().FirstOrDefault (b => Engine.Method (b, word [0]) != null);
+		if (target == null) {
+			Console.WriteLine ("Nothing handles " + word [0]);
+			return;
+		}
+		ParameterInfo[] parameters = Engine.Method (target, word [0]).GetParameters ();
+		object[] args = parameters.Length == 0 ? null : new[] { parameters [0].ParameterType == typeof (Collider)
+			? Engine.Active ().First (o => o.name == word [1]).GetComponent<Collider> () : (object)int.Parse (word [1]) };
+		Engine.Call (target, word [0], args);
+	}
+
+	static GameObject Obj (string name, GameObject parent = null, bool active = true) {
+		GameObject go = new GameObject (name);
+		go.transform.parent = parent?.transform;
+		go.SetActive (active);
+		return go;
+	}
+
+	static T Add<T> (string name, GameObject parent = null) where T : Component, new() {
+		return Obj (name, parent).AddComponent<T> ();
+	}
+
+	static Button Btn (string name, bool interactable = true, GameObject parent = null) {
+		Button button = Add<Button> (name, parent);
+		button.interactable = interactable;
+		return button;
+	}
+
+	static void Splash () {
+		Obj ("Splash_Screen").AddComponent<Splash_Screen> ();
+		GameObject music = Obj ("SoundManager");
+		SoundManager sound = music.AddComponent<SoundManager> ();
+		sound.BgSound = music.AddComponent<AudioSource> ();
+		sound.ButtonClickedSound = new AudioClip { name = "Button_Click" };
+		sound.levelCompleteSound = new AudioClip { name = "Level_Complete" };
+		sound.levelFailedSound = new AudioClip { name = "Level_Failed" };
+		AdsManager ads = Add<AdsManager> ("AdsManager");
+		ads.rateUsURL = "market://details?id=com.company.game";
+		ads.moreGamesURL = "market://search?q=pub:company";
+		Add<Constants> ("Constants");
+	}
+
+	static void Menu () {
+		Add<Main_Scene> ("Main_Scene").Loading_Bar = Obj ("Loading_Bar", null, false);
+		foreach (string name in new[] { "Play_Button", "Rate_Us", "More", "Video_Button", "Back_Button" })
+			Btn (name);
+	}
+
+	static void Army () {
+	}
+
+	static void Levels () {
+	}
+
+	static void Battle () {
+	}
+}
