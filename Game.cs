@@ -101,6 +101,37 @@ public static class Game {
 	}
 
 	static void Army () {
+		Selection_Scene_Script army = Add<Selection_Scene_Script> ("Selection_Scene_Script");
+		army.Soldiers_Available = new GameObject[6];
+		army.Army_UI = new GameObject[6];
+		GameObject ui = Obj ("Army_UI");
+		for (int i = 0; i < 6; i++) {
+			army.Soldiers_Available [i] = Obj ("Soldier " + i, null, i == 0);
+			Obj ("Model", army.Soldiers_Available [i]);
+			Add<Text> ("Name", army.Soldiers_Available [i]).text = "Soldier " + i;
+			Add<SpriteRenderer> ("Lock", army.Soldiers_Available [i]);
+			Image image = Add<Image> ("Soldier_UI " + (i + 1), ui);
+			image.sprite = Resources.Load<Sprite> ("soldiers_ui/" + (i + 1));
+			army.Army_UI [i] = image.gameObject;
+		}
+		army.Selected_Army_Object = Obj ("Selected_Army_Object");
+		for (int i = 0; i < 10; i++)
+			Add<Image> ("Slot " + i, army.Selected_Army_Object).enabled = false;
+		Btn ("Right_Click");
+		Btn ("Left_Click");
+		army.Select_Button = Btn ("Select_Click");
+		Btn ("Remove_Click");
+		army.Next_Button = Btn ("Next_Button_Click", false);
+		army.Buy_Object = Obj ("Buy_Object", null, false);
+		army.priceText = Add<Text> ("priceText", army.Buy_Object);
+		army.priceText.text = "0";
+		army.Buy_Button = Btn ("Buy_Click", true, army.Buy_Object);
+		army.pricingArray = new[] { 0, 0, 0, 100, 200, 300 };
+		army.coinText = Add<Text> ("coinText");
+		army.Canvas = Obj ("Canvas");
+		army.coinAnimationObject = Add<Image> ("Coin", army.Canvas).gameObject;
+		army.coinAnimationObject.GetComponent<Image> ().enabled = false;
+		army.Loading_Bar = Obj ("Loading_Bar", null, false);
 	}
 
 	static void Levels () {
