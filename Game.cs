@@ -135,6 +135,15 @@ public static class Game {
 	}
 
 	static void Levels () {
+		PlacementSelectionManager placements = Add<PlacementSelectionManager> ("PlacementSelectionManager");
+		placements.Placements = Enumerable.Range (5, 5).Select (i => Btn ("Placement_Button " + i, false)).ToArray ();
+		placements.Next_Button = Btn ("Next_Button_Click", false);
+		Btn ("Back_Button");
+		placements.Laoding_Bar = Obj ("Laoding_Bar", null, false);
+		LevelManager levels = Add<LevelManager> ("LevelManager");
+		levels.Levels_Array = Enumerable.Range (5, 5).Select (i => Btn ("OpenLevelGamePlay " + i, i == 5).gameObject).ToArray ();
+		levels.Loading_Image = Obj ("Loading_Image", null, false);
+		Btn ("Back");
 	}
 
 	static void Battle () {

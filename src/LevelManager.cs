@@ -24,6 +24,9 @@ public class LevelManager : MonoBehaviour {
 	}
 
 	public void OpenLevelGamePlay(int level){
+		Loading_Image.SetActive (true);
+		PlayerPrefs.SetInt ("playerPlacement", level);
+		SceneManager.LoadScene ("GamePlay");
 	}
 
 	private void Locking_System(){
@@ -32,7 +35,7 @@ public class LevelManager : MonoBehaviour {
 			// Level keys are 1-based ("level1"...). A stored 1 enables that button, and all other
 			// buttons keep their scene state.
 			if (PlayerPrefs.GetInt ("level"+i) == 1) {
-				Levels_Array [i].GetComponent<Button> ().interactable = true;
+				Levels_Array [i - 1].GetComponent<Button> ().interactable = true;
 			} else {
 			}
 		}
@@ -48,6 +51,6 @@ public class LevelManager : MonoBehaviour {
 	}
 
 	public void Back(){
-		SceneManager.LoadScene ("Selection_Scene");
+		SceneManager.LoadScene ("Army_Selection");
 	}
 }

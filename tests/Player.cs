@@ -19,6 +19,13 @@ public abstract class Player {
 			Game.Line (line);
 	}
 
+	// Ten picks of the shown soldier on the army selection, then on to the level selection.
+	protected static void PickTheArmy () {
+		for (int i = 0; i < 10; i++)
+			Play ("Select_Click");
+		Play ("Next_Button_Click");
+	}
+
 	protected static T Find<T> () where T : UnityEngine.Object {
 		return UnityEngine.Object.FindObjectOfType<T> ();
 	}
