@@ -2,6 +2,7 @@
 // the Unity scenes would hold them, runs frames, and takes the player's clicks as typed lines:
 // `wait S`, `look`, or `NAME [ARG]` for a button or handler (see README.md).
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -146,6 +147,58 @@ public static class Game {
 		Btn ("Back");
 	}
 
+	static GameObject[] Group (string name, string item, int count, bool active, GameObject parent = null) {
+		GameObject group = Obj (name, parent);
+		return Enumerable.Range (0, count).Select (i => Obj (item + " " + i, group, active)).ToArray ();
+	}
+
+	static GameObject[] Images (string name, int count) {
+		GameObject[] images = Group (name, "Image", count, true);
+		foreach (GameObject image in images)
+			image.AddComponent<Image> ();
+		return images;
+	}
+
 	static void Battle () {
+		GameManager battle = Add<GameManager> ("GameManager");
+		// The spots are empty markers; their root is inactive so that look leaves them out.
+		GameObject spots = Obj ("Placements", null, false);
+		battle.Placements = new GamePlacements[10];
+		for (int p = 0; p < 10; p++) {
+			battle.Placements [p] = new GamePlacements { Positions = Group ("Placement " + p, "Spot", 10, true, spots).Select (o => o.transform).ToArray () };
+			for (int i = 0; i < 10; i++)
+				battle.Placements [p].Positions [i].position = new Vector3 (20 * p - 100, 0, 5 * i);
+		}
+		battle.enemeyTeam1 = Group ("Enemy_Team_1", "Enemy", 3, false);
+		battle.enemeyTeam2 = Group ("Enemy_Team_2", "Enemy", 3, false);
+		battle.enemeyTeam3 = Group ("Enemy_Team_3", "Enemy", 3, false);
+		battle.enemeyTeam4 = Group ("Enemy_Team_4", "Enemy", 3, false);
+		battle.temp_list = Group ("Soldier_Types", "Soldier", 6, false);
+		battle.soldiersSelected = new GameObject[10];
+		battle.Player_Team = Obj ("Player_Team");
+
+		GamePlayManager manager = Add<GamePlayManager> ("GamePlayManager");
+		manager.CameraPositons = new[] { Obj ("Camera_Holder") };
+		manager.MainCamera = Obj ("Main Camera", manager.CameraPositons [0]);
+		manager.MainCamera.AddComponent<Camera> ();
+		manager.Selected_Army_UI = Images ("Selected_Army_UI", 10);
+		manager.Enemy_Army_UI = Images ("Enemy_Army_UI", 3);
+		manager.Objective_Panel = Obj ("Objective_Panel");
+		manager.Pause_Panel = Obj ("Pause_Panel", null, false);
+		manager.Loading_Bar = Obj ("Loading_Bar", null, false);
+		for (int i = 5; i < 10; i++)
+			Btn ("Placement_Button " + i);
+
+		Soldier_Selection weapons = Add<Soldier_Selection> ("Soldier_Selection");
+		weapons.Available_Soldiers_Types = battle.temp_list;
+		weapons.Team_1 = Obj ("Team_1").transform;
+		weapons.Team_1_Soldiers = new GameObject[7];
+		weapons.temp_list = new List<GameObject> ();
+		weapons.Weapon_Panel = Obj ("Weapon_Panel");
+		weapons.Soldier_Nums = Add<Text> ("Soldier_Nums", weapons.Weapon_Panel);
+
+		Add<flashtext> ("Flash_Trigger").text = Obj ("Flash_Text", null, false);
+		Add<Collider> ("Heli");
+		Add<Collider> ("Jeep");
 	}
 }

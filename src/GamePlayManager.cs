@@ -169,8 +169,8 @@ public class GamePlayManager : MonoBehaviour {
 		SoundManager.instance.OnButtonPressedSound ();
 		Loading_Bar.SetActive (true);
 		// The level counter stops at 5. At 5 or above, no scene is loaded.
-		if (PlayerPrefs.GetInt("levelinfo") < 5) {
-			PlayerPrefs.SetInt("levelinfo", PlayerPrefs.GetInt("levelinfo")+1);
+		if (PlayerPrefs.GetInt("levelInfo") < 5) {
+			PlayerPrefs.SetInt("levelInfo", PlayerPrefs.GetInt("levelInfo")+1);
 			SceneManager.LoadScene("GamePlay");
 		} else {
 
