@@ -27,7 +27,8 @@ public static class Game {
 	}
 
 	public static void Line (string line) {
-		string[] word = line.Trim ().Split (' ');
+		line = line.Trim ();
+		string[] word = line.Split (' ');
 		if (word [0] == "wait") {
 			for (int f = (int)Math.Round (double.Parse (word [1], CultureInfo.InvariantCulture) * 60); f > 0; f--)
 				Engine.Frame ();
@@ -38,7 +39,7 @@ public static class Game {
 			return;
 		}
 		try {
-			Click (line.Trim (), word);
+			Click (line, word);
 		} catch (Exception e) {
 			Console.WriteLine (e.Message);
 		}
