@@ -168,12 +168,12 @@ public class GamePlayManager : MonoBehaviour {
 	public void next_level(){
 		SoundManager.instance.OnButtonPressedSound ();
 		Loading_Bar.SetActive (true);
-		// The level counter stops at 5. At 5 or above, no scene is loaded.
+		// The level counter stops at 5. The scene loads either way.
 		if (PlayerPrefs.GetInt("levelInfo") < 5) {
 			PlayerPrefs.SetInt("levelInfo", PlayerPrefs.GetInt("levelInfo")+1);
-			SceneManager.LoadScene("GamePlay");
 		} else {
 
 		}
+		SceneManager.LoadScene("GamePlay");
 	}
 }

@@ -134,6 +134,7 @@ public class Selection_Scene_Script : MonoBehaviour {
 		if (GetPrice(Active_Cell) <= PlayerPrefs.GetInt ("coins")) {
 			// Example: 250 coins and a price of 100 gives a countdown target of 150.
 			loop_end = PlayerPrefs.GetInt ("coins") - GetPrice(Active_Cell);
+			tempVal = GetPrice(Active_Cell);
 			// The coroutine runs up to its first yield before the deduction below, so its own
 			// price check still sees the old balance.
 			StartCoroutine (abc (loop_end));

@@ -20,12 +20,13 @@ public class SoundManager : MonoBehaviour {
 
 
 	void OnLevelWasLoaded(int level){
-		// Build index 4 lowers the volume to 0.3. Other scenes restart playback from the beginning
-		// when BgSound is active.
+		// Build index 4 lowers the volume to 0.3. Other scenes restore full volume and restart
+		// playback from the beginning when BgSound is active.
 		if (level == 4) {
 			GetComponent<AudioSource> ().volume = 0.3f;
 		}
 		else {
+			GetComponent<AudioSource> ().volume = 1f;
 			if (BgSound.isActiveAndEnabled) {
 				GetComponent<AudioSource> ().Play ();
 			}

@@ -87,7 +87,7 @@ public class BattleTests : Player {
 		PlayerPrefs.SetInt ("levelInfo", 5);
 		manager = Find<GamePlayManager> ();
 		Play ("next_level");
-		Assert.Same (manager, Find<GamePlayManager> ());
+		Assert.NotSame (manager, Find<GamePlayManager> ());
 		Assert.Equal (5, PlayerPrefs.GetInt ("levelInfo"));
 		Play ("PauseButton", "Home_Click");
 		Assert.Equal (1, Application.loadedLevel);
