@@ -62,7 +62,7 @@ public class GameManager : MonoBehaviour {
 			Debug.Log(PlayerPrefs.GetInt("playerPlacement")+"playerpreffff");
 			// Player slot i uses spot i of the player's placement, so that placement needs at
 			// least as many positions as there are soldiers.
-			GameObject temp = (GameObject)Instantiate (soldiersSelected [i], Placements [PlayerPrefs.GetInt ("playerPlacement")].Positions [i].position, Quaternion.identity);
+			GameObject temp = Instantiate (soldiersSelected [i], Placements [PlayerPrefs.GetInt ("playerPlacement")].Positions [i].position, Quaternion.identity);
 			temp.transform.parent = Player_Team.transform;
 			// The clones are activated because the templates in temp_list may be inactive.
 			temp.SetActive (true);

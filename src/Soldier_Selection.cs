@@ -27,7 +27,7 @@ public class Soldier_Selection : MonoBehaviour {
 			
 
 
-			GameObject tempObj = (GameObject)Instantiate (Available_Soldiers_Types [i], Available_Soldiers_Types [i].gameObject.transform.position,Quaternion.identity);
+			GameObject tempObj = Instantiate (Available_Soldiers_Types [i], Available_Soldiers_Types [i].transform.position,Quaternion.identity);
 			// Keeps the prefab's name instead of Unity's "(Clone)" suffix.
 			tempObj.name = Available_Soldiers_Types [i].name; 
 			tempObj.transform.parent = Team_1;
