@@ -137,7 +137,7 @@ public class Selection_Scene_Script : MonoBehaviour {
 			tempVal = GetPrice(Active_Cell);
 			// The coroutine runs up to its first yield before the deduction below, so its own
 			// price check still sees the old balance.
-			StartCoroutine (abc (loop_end));
+			StartCoroutine (buySoldier (loop_end));
 			PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") - GetPrice(Active_Cell));
 		}
 		else {
@@ -145,7 +145,7 @@ public class Selection_Scene_Script : MonoBehaviour {
 		}
 	}
 
-	IEnumerator abc(int loop_end){
+	IEnumerator buySoldier(int loop_end){
 		if (GetPrice(Active_Cell) <= PlayerPrefs.GetInt ("coins")) {
 			// The button stays off during the countdown so it cannot be pressed again.
 			Buy_Button.enabled = false;
